@@ -5,10 +5,6 @@ using ArchitectureLayer.Services;
 using DD.FM.Architecture;
 
 using DD.SysDev.Architecture;
-using DD.UC_FM.Services;
-
-using GUILibraryInterfaces.Common.HMIElementsCreiator;
-using GUILibraryInterfaces.DD.FM.Common;
 
 namespace ATV71ChangeModeType
 {
