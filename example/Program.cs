@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using ATV71ChangeModeType;
 using DD.FM.Architecture;
 using DD.SysDev.Architecture;
+using ParametersManager;
 using ParametersManager.Valorizations.Attributes;
 
 namespace Example
@@ -20,8 +21,8 @@ namespace Example
             if (args.Length > 0)
             {
                 // The first argument is the drive's current mode, YES for standard.
-                device.ParametersManager.GetModel("Topology").GetConfiguration("System_Current").GetSubConfiguration("Drive_Current").GetParameter("Drive_Identification").AddAttribute("Drive_IsStandardMode", args[0]);
-                device.ParametersManager.GetModel("Topology").GetConfiguration("System_Temp").GetSubConfiguration("Drive_Temp").GetParameter("Drive_Identification").AddAttribute("Drive_IsStandardMode", args[0]);
+                Identification(device, "System_Current", "Drive_Current").AddAttribute("Drive_IsStandardMode", args[0]);
+                Identification(device, "System_Temp", "Drive_Temp").AddAttribute("Drive_IsStandardMode", args[0]);
             }
             FunctionsManagerBrick userFunctions = new FunctionsManagerBrick();
             userFunctions.RegisterDialogBox("ChangeModeType", () => new ATV71ChangeModeType.ATV71ChangeModeType());
@@ -30,13 +31,18 @@ namespace Example
 
             new ChangeModeType(device).Run();
 
-            IAttribute temp = device.ParametersManager.GetModel("Topology").GetConfiguration("System_Temp").GetSubConfiguration("Drive_Temp").GetParameter("Drive_Identification").GetAttribute("Drive_IsStandardMode");
+            IAttribute temp = Identification(device, "System_Temp", "Drive_Temp").GetAttribute("Drive_IsStandardMode");
             Console.WriteLine("System_Temp Drive_IsStandardMode: " + temp?.AsString());
             foreach (KeyValuePair<string, string> state in device.functionManager.FunctionStates)
             {
                 Console.WriteLine(state.Key + ": " + state.Value);
             }
             Console.WriteLine("ModeChangingBetweenStandardAndExpert: " + device.ModeChangingBetweenStandardAndExpert);
+        }
+
+        private static ParametersTree Identification(SystemDeviceBrick device, string configuration, string subConfiguration)
+        {
+            return device.ParametersManager.GetModel("Topology").GetConfiguration(configuration).GetSubConfiguration(subConfiguration).GetParameter("Drive_Identification");
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ATV71ChangeModeType;
 using DD.FM.Architecture;
 using DD.SysDev.Architecture;
+using ParametersManager;
 using ParametersManager.Valorizations.Attributes;
 using Xunit;
 
@@ -77,8 +78,8 @@ namespace Tests
             SystemDeviceBrick device = new SystemDeviceBrick();
             if (current != null)
             {
-                device.ParametersManager.GetModel("Topology").GetConfiguration("System_Current").GetSubConfiguration("Drive_Current").GetParameter("Drive_Identification").AddAttribute("Drive_IsStandardMode", current);
-                device.ParametersManager.GetModel("Topology").GetConfiguration("System_Temp").GetSubConfiguration("Drive_Temp").GetParameter("Drive_Identification").AddAttribute("Drive_IsStandardMode", current);
+                Identification(device, "System_Current", "Drive_Current").AddAttribute("Drive_IsStandardMode", current);
+                Identification(device, "System_Temp", "Drive_Temp").AddAttribute("Drive_IsStandardMode", current);
             }
             FunctionsManagerBrick userFunctions = new FunctionsManagerBrick();
             userFunctions.RegisterDialogBox("ChangeModeType", () => new ATV71ChangeModeType.ATV71ChangeModeType());
@@ -89,7 +90,12 @@ namespace Tests
 
         private static IAttribute TempMode(SystemDeviceBrick device)
         {
-            return device.ParametersManager.GetModel("Topology").GetConfiguration("System_Temp").GetSubConfiguration("Drive_Temp").GetParameter("Drive_Identification").GetAttribute("Drive_IsStandardMode");
+            return Identification(device, "System_Temp", "Drive_Temp").GetAttribute("Drive_IsStandardMode");
+        }
+
+        private static ParametersTree Identification(SystemDeviceBrick device, string configuration, string subConfiguration)
+        {
+            return device.ParametersManager.GetModel("Topology").GetConfiguration(configuration).GetSubConfiguration(subConfiguration).GetParameter("Drive_Identification");
         }
 
         /// <summary>
